@@ -50,7 +50,8 @@ public class Program
         Run(seconds);
         System.Console.WriteLine(moment + ": " + (ui.PrepareUI.activeSelf ? "machine " + ui.machine.sprite.name
             + (ui.machineDisp.gameObject.activeSelf ? ", display " + ui.machineDisp.sprite.name : ", text") : "")
-            + (ui.InGameUI.activeSelf ? "score " + ui.ingameScore.text + ", hint " + (ui.ingameTutorial.enabled ? ui.ingameTutorial.text : "hidden") : "")
+            + (ui.InGameUI.activeSelf ? "score " + ui.ingameScore.text + ", hint "
+            + (ui.ingameTutorial.enabled ? ui.ingameTutorial.text : "hidden") : "")
             + (ui.EndGameUI.activeSelf ? "game over, score " + ui.endgameScore.text : ""));
     }
 
